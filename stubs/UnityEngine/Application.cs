@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine's Application: a level loads at the end of the frame (Engine).
+namespace UnityEngine;
+
+public static class Application
+{
+    public static string loadedLevelName { get; internal set; }
+
+    public static void LoadLevel(string name) => Engine.pendingLevel = name;
+    public static void Quit() => Engine.HasQuit = true;
+}
