@@ -221,6 +221,7 @@ public class GameController : MonoBehaviour
         {            
             pauseBox.SetActive(true);
             PauseBox.Instance.enabled = true;
+            PauseBox.Show();
             audio.Play();
 
             return;

@@ -22,7 +22,7 @@ public class SuggestionButtonListener : ButtonListener
             // Closing or backing out of the suggestion screen returns to the result scene.
             case "escape":
                 {
-                    FadeScene.LoadLevel("resultScene", 0.0f);
+                    FadeScene.LoadLevel("ResultScene", 0.0f);
                     break;
                 }                
         }       

@@ -23,6 +23,13 @@ public class resultButtonListener : ButtonListener
     public List<StoreAppItem> appstoreItems = new List<StoreAppItem>();
     public List<StoreAppItem> androidItems = new List<StoreAppItem>();
     public TextMesh buttonText;
+    public TextMesh resultText;
+
+    void Start()
+    {
+        // The score that GameController stored, as the game shows it.
+        resultText.text = PlayerPrefs.GetInt("Result").ToString("00000");
+    }
 
     public override void ButtonInitialize(Button button)
     {
