@@ -3,8 +3,6 @@ namespace UnityEngine;
 
 public static class Application
 {
-    public static string loadedLevelName { get; internal set; }
-
     public static void LoadLevel(string name) => Engine.pendingLevel = name;
     public static void Quit() => Engine.HasQuit = true;
 }
