@@ -101,6 +101,8 @@ public class GameController : MonoBehaviour
             CheckInsideTunnel();
         }
 
+        if (cameraMoving)
+        {
             speedText.text = cameraSpeed.ToString("0.00");
             // Scrolling continues after game end until the scene fades out.
             cameraPosition.y += Time.deltaTime * cameraSpeed;
@@ -115,6 +117,7 @@ public class GameController : MonoBehaviour
             {
                 cameraSpeed = cameraSpeedMax;
             }
+        }
 
         Camera.main.transform.position = cameraPosition;
 

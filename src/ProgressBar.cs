@@ -5,6 +5,7 @@ using UnityEditor;
 using UnityEngine;
 using System;
 using System.IO;
+using System.Linq;
 
 public class ProgressBar : MonoBehaviour {
 
@@ -97,7 +98,7 @@ public class ProgressBar : MonoBehaviour {
 
     public static void DestroyChildrens(GameObject go)
     {
-        foreach (Transform child in go.transform)
+        foreach (Transform child in go.transform.Cast<Transform>().ToArray())
         {
             Debug.Log("Call " + child.gameObject.name);
             DestroyChildrens(child.gameObject);

@@ -58,13 +58,16 @@ public class GameTests : HostTest
     {
         Input.acceleration = new Vector3(0.3f, 0.3f, 0);
         Play("GameScene", "wait 0.02");
+        Vector2 start = Find("Player").transform.position = Cells()[1].Position;
         // The camera's speed, 0.5 at the start, is held at its maximum.
         Find("GameController").GetComponent<GameController>().cameraSpeedMax = 0.6f;
         string shown = Play(null, "tilt 0.7 0.3", "wait 0.2", "show");
         // 0.4 of tilt at sensitivity 0.5 and speed 10, for 0.2 s.
-        Assert.Equal(0.4f, Find("Player").transform.position.x, 1);
-        Assert.Equal(0.0f, Find("Player").transform.position.y, 3);
-        Assert.True(Camera.main.transform.position.x > 0);
+        Assert.Equal(0.4f, Find("Player").transform.position.x - start.x, 1);
+        Assert.Equal(start.y, Find("Player").transform.position.y, 3);
+        // The camera, from x 0, has moved toward the ball.
+        float ballX = Find("Player").transform.position.x;
+        Assert.True(System.Math.Abs(ballX - Camera.main.transform.position.x) < System.Math.Abs(ballX));
         Assert.Matches("Points: [0-9]{5}\nSpeed: 0.60\n", shown);
         Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
     }
@@ -72,7 +75,9 @@ public class GameTests : HostTest
     [Fact]
     public void LeavingTheTunnelExplodesTheBallStoresTheScoreAndShowsTheResult()
     {
-        Assert.Contains("ad: hide main_banner", Play("GameScene", "wait 1"));
+        Assert.Contains("ad: hide main_banner", Play("GameScene"));
+        Find("Player").transform.position = Cells()[1].Position;
+        Play(null, "wait 1");
         Find("Player").transform.position = new Vector3(50, 0, 0);
         Play(null, "wait 0.02");
         int score = Find("GameController").GetComponent<GameController>().points;

@@ -41,6 +41,12 @@ public class Transform : Component, IEnumerable
 
     private static Vector3 Multiply(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 
-    /// <summary>Over a copy of the children, so they may be destroyed on the way.</summary>
-    public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+    /// <summary>By index as it goes, as in the engine: a child removed on the way shifts the rest.</summary>
+    public IEnumerator GetEnumerator()
+    {
+        for (int i = 0; i < children.Count; i++)
+        {
+            yield return children[i];
+        }
+    }
 }
