@@ -46,9 +46,7 @@ public static class AccelManager
 
     static public Vector3 CalibratedValue(Vector3 value)
     {
-        float S = Sensitivity;
         // Example: raw 0.3 against calibration 0.1 at sensitivity 0.5 gives 0.1.
-        Vector3 cAccelerationQ  = (value - calibration);
-        return cAccelerationQ * S;
+        return (value - calibration) * Sensitivity;
     }
 }
