@@ -218,7 +218,7 @@ public class GameController : MonoBehaviour
             return;
         }
 
-        Vector3 inputPos = (Vector3)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 inputPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
         if (Input.GetMouseButton(0) && TouchInside(pauseButton, inputPos) )
         {            

@@ -48,7 +48,7 @@ public class ProgressBar : MonoBehaviour {
 
     bool PointInside(GameObject go, Vector2 point)
     {
-        return go.collider2D.OverlapPoint( (Vector2)Camera.main.ScreenToWorldPoint( point ) );
+        return go.collider2D.OverlapPoint( Camera.main.ScreenToWorldPoint( point ) );
     }
 
     void UpdateProgress()
