@@ -58,10 +58,10 @@ public class ProgressBar : MonoBehaviour {
         Vector3 posS = Camera.main.WorldToScreenPoint(PointS.transform.position);
         Vector3 posE = Camera.main.WorldToScreenPoint(PointE.transform.position);
         Vector3 line = posE - posS;
-        Vector3 clickPoinr = Input.mousePosition - posS;
+        Vector3 clickPoint = Input.mousePosition - posS;
 
         Vector3 normal = line.normalized;
-        Progress = Mathf.Clamp(Vector3.Dot(normal, clickPoinr) / Vector3.Dot(normal, line), 0.0f, 1.0f);
+        Progress = Mathf.Clamp(Vector3.Dot(normal, clickPoint) / Vector3.Dot(normal, line), 0.0f, 1.0f);
 
         if (value != Progress && Listener != null)
         {
