@@ -132,11 +132,10 @@ public class GameController : MonoBehaviour
 
     void CheckTunnelDestroy()
     {
-        Vector3 pos = Camera.main.transform.position;
-        float cameraY = pos.y;
-        Vector2 posY = tunnelList[tunnelDestroyer%64].Position;
+        float cameraY = Camera.main.transform.position.y;
+        Vector2 cellPosition = tunnelList[tunnelDestroyer%64].Position;
         // A cell 8 units below the camera is recycled to extend the tunnel ahead.
-        if (cameraY - posY.y > 8.0f)
+        if (cameraY - cellPosition.y > 8.0f)
         {
             tunnelDestroyer++;
             SetNextTunnel(tunnelCounter++);
